@@ -70,6 +70,8 @@ public class MenuController : MonoBehaviour {
 		}
 		
 		if (Input.GetMouseButtonDown (0)) {
+			// A press elsewhere drops the last selection, so only this press can fire on release.
+			selectedObj = null;
 			Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			RaycastHit2D[] hit = Physics2D.RaycastAll((Vector2)wp, Vector2.zero);
 

@@ -9,7 +9,7 @@ namespace UnityEngine {
 	/// A part of a GameObject.
 	/// </summary>
 	public class Component {
-		public GameObject gameObject;
+		public GameObject gameObject { get; internal set; }
 
 		public Transform transform { get { return gameObject.transform; } }
 
