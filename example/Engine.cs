@@ -119,12 +119,12 @@ public class Engine {
 	/// <summary>
 	/// Sets the input of one frame, sends Update, and notes what the engine was asked.
 	/// </summary>
-	public static void frame(Vector3 mousePosition, bool mouseDown, bool mouseUp, KeyCode keyDown){
+	private static void frame(Vector3 mousePosition, bool mouseDown, bool mouseUp, KeyCode keyDown){
 		Input.mousePosition = mousePosition;
 		Input.mouseDown = mouseDown;
 		Input.mouseUp = mouseUp;
 		Input.keyDown = keyDown;
-		foreach (GameObject obj in objects.ToArray ()) {
+		foreach (GameObject obj in objects) {
 			if (obj.activeInHierarchy) {
 				obj.SendMessage ("Update");
 			}
@@ -150,7 +150,7 @@ public class Engine {
 	/// The scene's index, each shown text, each object drawn larger than at rest, and what the
 	/// engine was asked since the last screen.
 	/// </summary>
-	public static string screen(){
+	private static string screen(){
 		StringBuilder s = new StringBuilder ("scene " + scene + "\n");
 		foreach (GameObject obj in objects) {
 			TextMesh text = obj.GetComponent<TextMesh> ();
