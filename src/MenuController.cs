@@ -73,7 +73,7 @@ public class MenuController : MonoBehaviour {
 			// A press elsewhere drops the last selection, so only this press can fire on release.
 			selectedObj = null;
 			Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			RaycastHit2D[] hit = Physics2D.RaycastAll((Vector2)wp, Vector2.zero);
+			RaycastHit2D[] hit = Physics2D.RaycastAll(wp, Vector2.zero);
 
 			// While the dialog is open only yes/no can be pressed, so buttons behind it stay
 			// inert.
@@ -119,7 +119,7 @@ public class MenuController : MonoBehaviour {
 			noBt.transform.localScale = noScl;
 			
 			Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			RaycastHit2D[] hit = Physics2D.RaycastAll((Vector2)wp, Vector2.zero);
+			RaycastHit2D[] hit = Physics2D.RaycastAll(wp, Vector2.zero);
 
 			// Yes/no are checked before the menu buttons and return early, so a release over the
 			// dialog never also triggers a button beneath it.

@@ -45,7 +45,7 @@ public class PassedLevelController : MonoBehaviour {
 			// A press elsewhere drops the last selection, so only this press can fire on release.
 			selectedObj = null;
 			Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			RaycastHit2D[] hit = Physics2D.RaycastAll((Vector2)wp, Vector2.zero);
+			RaycastHit2D[] hit = Physics2D.RaycastAll(wp, Vector2.zero);
 			
 			foreach (RaycastHit2D ray in hit) {
 				if (ray.collider != null) {
@@ -66,7 +66,7 @@ public class PassedLevelController : MonoBehaviour {
 			superJumpBt.transform.localScale = superJumpScl;
 			
 			Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			RaycastHit2D[] hit = Physics2D.RaycastAll((Vector2)wp, Vector2.zero);
+			RaycastHit2D[] hit = Physics2D.RaycastAll(wp, Vector2.zero);
 			
 			foreach (RaycastHit2D ray in hit) {
 				if (ray.collider != null) {
