@@ -4,8 +4,8 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs, through the scenes and frames of the example; the scripts keep state in statics, so
-/// each test starts anew with nothing saved.
+/// The menu and passed-level screens, through the scenes and frames of the example; the scripts
+/// keep state in statics, so each test starts anew with nothing saved.
 /// </summary>
 public class SceneTests {
 
